@@ -59,6 +59,7 @@ namespace archive
         private void Archive_Load(object sender, EventArgs e)
         {
             Lv.SortCompare += Lv_SortCompare;
+            Directory.SetCurrentDirectory(globals.DataPath);
             ReadFiles(globals.DataPath);
             Mystat.Text = "ארכיון מסמכים ללקוח : " + globals.CliNo + "-" + CliName;
         }
@@ -714,7 +715,7 @@ namespace archive
                     System.Media.SystemSounds.Beep.Play();
                     return;
                 }
-                var target = globals.DataPath + Lv.Rows[hiLine].Tag + "\\" + Path.GetFileName(names[0]);
+                var target = Path.Combine(globals.DataPath + Lv.Rows[hiLine].Tag, Path.GetFileName(names[0]));
                 try
                 {
                     File.Copy(names[0], target);
@@ -858,7 +859,7 @@ namespace archive
             var mdir = MyDir.Text;
             if (mdir == globals.DataPath)
                 return;
-            var newPath = Path.GetFullPath(Path.Combine(mdir, @"..\"));
+            var newPath = Path.GetFullPath(Path.Combine(mdir, ".."));
             Directory.SetCurrentDirectory(newPath);
             ReadFiles(newPath);
         }

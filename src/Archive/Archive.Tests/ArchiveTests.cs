@@ -1,0 +1,234 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace archive.Tests
+{
+    // Each test starts the Archive window as Program does, for client 123 and a fresh archive folder,
+    // and drives it through its own handlers; dialogs are answered by a timer that finds the open form.
+    public class ArchiveTests : IDisposable
+    {
+        private const string ParamsKey = @"Software\Norvarix\Kalut-Kfula\ArchiveParams\";
+        private static readonly string Today = DateTime.Now.ToString("yyMMdd");
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
+        private Archive form;
+        private DataGridView lv;
+
+        public ArchiveTests()
+        {
+            Directory.CreateDirectory(dir);
+            Registry.CurrentUser.DeleteSubKeyTree(ParamsKey, false);
+            using (var key = Registry.CurrentUser.CreateSubKey(ParamsKey))
+            {
+                key.SetValue("ArcPath", dir);
+                key.SetValue("CliNo", "123");
+                key.SetValue("CliName", "ישראל ישראלי");
+                foreach (var name in new[] { "Mail", "Phone1", "Phone2", "Fax" })
+                    key.SetValue(name, "");
+            }
+        }
+
+        public void Dispose()
+        {
+            form?.Dispose();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(dir, true);
+        }
+
+        private string Put(string name, string text = "x")
+        {
+            var path = Path.Combine(dir, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        private void Start()
+        {
+            form = new Archive();
+            form.Show();
+            Application.DoEvents();
+            lv = Field<DataGridView>("Lv");
+        }
+
+        private T Field<T>(string name) =>
+            (T)typeof(Archive).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private void Call(string handler, EventArgs e = null) =>
+            typeof(Archive).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
+
+        private void Drop(DataObject data, Point at = default(Point)) =>
+            Call("Lv_DragDrop", new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+
+        // Runs answer on the first open form of that type once it shows; false until then.
+        private Func<bool> Answer(string formType, Action<Form> answer)
+        {
+            var done = false;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == formType);
+                if (open == null)
+                    return;
+                timer.Stop();
+                done = true;
+                answer(open);
+            };
+            timer.Start();
+            return () => { timer.Stop(); return done; };
+        }
+
+        private static void Fill(Form dialog, string box, string text, string button)
+        {
+            dialog.Controls[box].Text = text;
+            ((Button)dialog.Controls[button]).PerformClick();
+        }
+
+        private DataGridViewRow Row(string name) =>
+            lv.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => (string)r.Cells[3].Value == name);
+
+        private void Edit(string name, string text)
+        {
+            Row(name).Selected = true;
+            Call("Rename_Click");
+            lv.EditingControl.Text = text;
+            lv.EndEdit();
+        }
+
+        [Fact]
+        public void Start_ListsTheClientsFilesAndFoldersNewestFirst()
+        {
+            Put("000123261201-Invoice.pdf");
+            Put("000123261105-letter.docx");
+            Put("000123251010-sheet.csv");
+            Put("000123250101-notes.txt");
+            Put("000123240101-photo.png");
+            Put("000123230303-misc.zip");
+            Put("000124261202-other.pdf");
+            Directory.CreateDirectory(Path.Combine(dir, "000123contracts"));
+            Directory.CreateDirectory(Path.Combine(dir, "000124theirs"));
+            Start();
+
+            // Mono's DataGridView sorts by text and raises no SortCompare: the rows are compared as a set,
+            // and the day-first comparer that orders them newest first on Windows is called as the grid would.
+            var shown = lv.Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Where(c => c.ColumnIndex != 2).Select(c => c.Value)));
+            Assert.Equal(new[]
+            {
+                "|contracts||ספריה",
+                "01-12-2026|invoice|.pdf|PDF",
+                "05-11-2026|letter|.docx|קובץ וורד",
+                "10-10-2025|sheet|.csv|קובץ אקסל",
+                "01-01-2025|notes|.txt|קובץ טקסט",
+                "01-01-2024|photo|.png|קובץ תמונה",
+                "03-03-2023|misc|.zip|לא מוגדר",
+            }.OrderBy(x => x), shown.OrderBy(x => x));
+            Assert.True(Compare("01-12-2026", "05-11-2026") > 0);
+            Assert.True(Compare("", "01-12-2026") > 0);
+            Assert.Equal(DateTime.Now.ToString("dd-MM-yyyy"), Row("misc").Cells[2].Value);
+            Assert.Equal("ארכיון מסמכים ללקוח : 123-ישראל ישראלי", Field<ToolStripStatusLabel>("Mystat").Text);
+            Assert.Equal(dir, Field<ToolStripStatusLabel>("MyDir").Text);
+        }
+
+        private int Compare(string date1, string date2)
+        {
+            var e = new DataGridViewSortCompareEventArgs(lv.Columns[1], date1, date2, 0, 1);
+            Call("Lv_SortCompare", e);
+            return e.SortResult;
+        }
+
+        [Fact]
+        public void NewDir_CreatesTheStampedFolder_AndRefusesAnEmptyName()
+        {
+            Start();
+            Answer("NewDir", d => Fill(d, "DirName", "חוזים", "Create"));
+            Call("NewDir_Click");
+            Assert.True(Directory.Exists(Path.Combine(dir, "000123חוזים")));
+            Assert.Equal("ספריה", Row("חוזים").Cells[5].Value);
+
+            var stayedOpen = false;
+            Answer("NewDir", d =>
+            {
+                Answer("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
+                Fill(d, "DirName", "?.", "Create");
+                stayedOpen = d.Visible;
+                d.Close();
+            });
+            Call("NewDir_Click");
+            Assert.True(stayedOpen);
+            Assert.Single(Directory.GetDirectories(dir));
+        }
+
+        [Fact]
+        public void Scan_SavesThePageAsJpeg_AndNothingWithoutAPage()
+        {
+            var page = Path.Combine(Path.GetTempPath(), "page-" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bmp = new Bitmap(40, 30))
+                bmp.Save(page);
+            Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("ARCHIVE_SCANNER_PAGE", page);
+                Answer("Scanner", d => Fill(d, "DocName", "חשבון: 7", "ScanPage"));
+                Call("Scan_Click");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ARCHIVE_SCANNER_PAGE", null);
+                File.Delete(page);
+            }
+            var saved = Path.Combine(dir, "000123" + Today + "-חשבון 7.jpg");
+            using (var image = Image.FromFile(saved))
+                Assert.Equal(new Size(40, 30), image.Size);
+            Assert.Equal(".jpg", Row("חשבון 7").Cells[4].Value);
+
+            var asked = Answer("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
+            Answer("Scanner", d =>
+            {
+                Fill(d, "DocName", "ריק", "ScanPage");
+                d.Close();
+            });
+            Call("Scan_Click");
+            Assert.True(asked());
+            Assert.Single(Directory.GetFiles(dir));
+        }
+
+        private static MemoryStream Descriptor(Encoding encoding, int size, int nameAt, params string[] names)
+        {
+            var bytes = new byte[4 + size * names.Length];
+            BitConverter.GetBytes((uint)names.Length).CopyTo(bytes, 0);
+            for (var i = 0; i < names.Length; i++)
+                encoding.GetBytes(names[i]).CopyTo(bytes, 4 + size * i + nameAt);
+            return new MemoryStream(bytes);
+        }
+
+        [Fact]
+        public void OutlookDrop_LandsEachAttachmentStamped()
+        {
+            Start();
+            var data = new DataObject();
+            data.SetData("FileGroupDescriptor", Descriptor(Encoding.ASCII, 512, 72, "a.txt"));
+            data.SetData("FileGroupDescriptorW", Descriptor(Encoding.Unicode, 592, 72, "a.txt", "מכתב.doc"));
+            data.SetData("FileContents0", new MemoryStream(Encoding.UTF8.GetBytes("first")));
+            data.SetData("FileContents1", new MemoryStream(Encoding.UTF8.GetBytes("second")));
+            Drop(data);
+            Assert.Equal("first", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-a.txt")));
+            Assert.Equal("second", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-מכתב.doc")));
+            Assert.Equal(2, Directory.GetFiles(dir).Length);
+
+            data = new DataObject();
+            data.SetData("FileGroupDescriptor", Descriptor(Encoding.ASCII, 512, 72, "one.pdf"));
+            data.SetData("FileContents", new MemoryStream(Encoding.UTF8.GetBytes("only")));
+            Drop(data);
+            Assert.Equal("only", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-one.pdf")));
+        }
+    }
+}

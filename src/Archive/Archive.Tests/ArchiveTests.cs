@@ -230,5 +230,139 @@ namespace archive.Tests
             Drop(data);
             Assert.Equal("only", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-one.pdf")));
         }
+
+        [Fact]
+        public void AddFile_CopiesTheChosenFileStamped_AndEditsItsName()
+        {
+            var source = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(source, "pdf");
+            Start();
+            try
+            {
+                Answer("DialogForm", d =>
+                {
+                    d.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = source;
+                    d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                });
+                Call("AddFile_Click");
+            }
+            finally
+            {
+                File.Delete(source);
+            }
+            var copy = Path.Combine(dir, "000123" + Today + "-" + Path.GetFileName(source));
+            Assert.Equal("pdf", File.ReadAllText(copy));
+            Assert.True(lv.IsCurrentCellInEditMode);
+            Assert.Equal(copy, lv.CurrentRow.Tag);
+        }
+
+        [Fact]
+        public void Rename_RenamesFileAndFolder_AndAnEmptyNameKeepsTheOld()
+        {
+            Put("000123261201-old.pdf");
+            Directory.CreateDirectory(Path.Combine(dir, "000123box"));
+            Start();
+            Edit("old", "new");
+            Assert.True(File.Exists(Path.Combine(dir, "000123261201-new.pdf")));
+            Edit("box", "crate");
+            Assert.True(Directory.Exists(Path.Combine(dir, "000123crate")));
+            Edit("new", "");
+            Assert.Equal("new", Row("new").Cells[3].Value);
+            Assert.True(File.Exists(Path.Combine(dir, "000123261201-new.pdf")));
+            Assert.False(Directory.Exists(Path.Combine(dir, "000123box")));
+        }
+
+        [Fact]
+        public void Delete_RemovesTheFileOnYes_AndRefusesAFolder()
+        {
+            var file = Put("000123261201-gone.pdf");
+            Directory.CreateDirectory(Path.Combine(dir, "000123box"));
+            Start();
+            Row("gone").Selected = true;
+            Answer("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+            Call("Deletefile_Click");
+            Assert.False(File.Exists(file));
+            Assert.Null(Row("gone"));
+
+            Row("box").Selected = true;
+            var asked = Answer("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+            Call("Deletefile_Click");
+            Assert.False(asked());
+            Assert.True(Directory.Exists(Path.Combine(dir, "000123box")));
+        }
+
+        [Fact]
+        public void View_EntersAFolder_AndBackReturnsOnlyUpToTheArchive()
+        {
+            var inner = Path.Combine(dir, "000123box");
+            Put("000123box/000123261201-inside.pdf");
+            Start();
+            Row("box").Selected = true;
+            Call("View_Click");
+            Assert.Equal(inner, Field<ToolStripStatusLabel>("MyDir").Text);
+            Assert.Equal(inner, Environment.CurrentDirectory);
+            Assert.NotNull(Row("inside"));
+
+            Call("DirBack_Click");
+            Assert.Equal(dir, Field<ToolStripStatusLabel>("MyDir").Text);
+            Assert.Equal(dir, Environment.CurrentDirectory);
+            Call("DirBack_Click");
+            Assert.Equal(dir, Field<ToolStripStatusLabel>("MyDir").Text);
+        }
+
+        [Fact]
+        public void PasteAndCopy_GoThroughTheClipboard()
+        {
+            var source = Put("outside/pasted.txt", "pasted");
+            Start();
+            Clipboard.SetDataObject(new DataObject(DataFormats.FileDrop, new[] { source }));
+            Call("Lv_KeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+            var copy = Path.Combine(dir, "000123" + Today + "-pasted.txt");
+            Assert.Equal("pasted", File.ReadAllText(copy));
+
+            Row("pasted").Selected = true;
+            Call("MnuCopy_Click");
+            Assert.Equal(copy, Clipboard.GetText());
+        }
+
+        [Fact]
+        public void Drop_CopiesDroppedFiles_AndMovesARowOnlyOntoAFolder()
+        {
+            var source = Put("outside/dropped.txt", "dropped");
+            var file = Put("000123261201-move.pdf");
+            Put("000123261105-stay.pdf");
+            Directory.CreateDirectory(Path.Combine(dir, "000123box"));
+            Start();
+            var files = new DataObject();
+            files.SetFileDropList(new System.Collections.Specialized.StringCollection { source });
+            Drop(files);
+            Assert.Equal("dropped", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-dropped.txt")));
+
+            Point On(string name)
+            {
+                var r = lv.GetRowDisplayRectangle(Row(name).Index, false);
+                return lv.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            }
+            Drop(new DataObject(DataFormats.UnicodeText, new[] { file }), On("stay"));
+            Assert.True(File.Exists(file));
+            Drop(new DataObject(DataFormats.UnicodeText, new[] { file }), On("box"));
+            Assert.False(File.Exists(file));
+            Assert.True(File.Exists(Path.Combine(dir, "000123box", "000123261201-move.pdf")));
+        }
+
+        [Fact]
+        public void Closing_WritesTheWindowAndLastPathBack()
+        {
+            Start();
+            Archive.globals.LastPath = dir;
+            Archive.globals.Smallwin = new Rectangle(1, 2, 3, 4);
+            form.Close();
+            using (var key = Registry.CurrentUser.OpenSubKey(ParamsKey))
+            {
+                Assert.NotNull(key.GetValue("Slice"));
+                Assert.Equal("1, 2, 3, 4", key.GetValue("SmallWin"));
+                Assert.Equal(dir, key.GetValue("LastPath"));
+            }
+        }
     }
 }

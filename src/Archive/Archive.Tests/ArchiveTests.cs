@@ -104,7 +104,7 @@ namespace archive.Tests
         }
 
         [Fact]
-        public void Start_ListsTheClientsFilesAndFoldersNewestFirst()
+        public void Start_ListsTheClientsFilesAndFolders()
         {
             Put("000123261201-Invoice.pdf");
             Put("000123261105-letter.docx");
@@ -155,15 +155,16 @@ namespace archive.Tests
             Assert.Equal("ספריה", Row("חוזים").Cells[5].Value);
 
             var stayedOpen = false;
+            Func<bool> asked = null;
             Answer("NewDir", d =>
             {
-                Answer("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
+                asked = Answer("MessageBoxForm", m => m.DialogResult = DialogResult.OK);
                 Fill(d, "DirName", "?.", "Create");
                 stayedOpen = d.Visible;
                 d.Close();
             });
             Call("NewDir_Click");
-            Assert.True(stayedOpen);
+            Assert.True(asked() && stayedOpen);
             Assert.Single(Directory.GetDirectories(dir));
         }
 
@@ -314,7 +315,11 @@ namespace archive.Tests
         public void PasteAndCopy_GoThroughTheClipboard()
         {
             var source = Put("outside/pasted.txt", "pasted");
+            Put("000123261201-תמונה זמנית.jpg");
             Start();
+            // Mono's X11 clipboard carries no images: a pasted bitmap's name is checked through CheckKaful alone.
+            var kaful = typeof(Archive).GetMethod("CheckKaful", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal("תמונה זמנית (1)", kaful.Invoke(form, null));
             Clipboard.SetDataObject(new DataObject(DataFormats.FileDrop, new[] { source }));
             Call("Lv_KeyDown", new KeyEventArgs(Keys.Control | Keys.V));
             var copy = Path.Combine(dir, "000123" + Today + "-pasted.txt");
@@ -348,6 +353,19 @@ namespace archive.Tests
             Drop(new DataObject(DataFormats.UnicodeText, new[] { file }), On("box"));
             Assert.False(File.Exists(file));
             Assert.True(File.Exists(Path.Combine(dir, "000123box", "000123261201-move.pdf")));
+        }
+
+        [Fact]
+        public void MouseWheel_MovesTheSelectionWithinTheList()
+        {
+            Put("000123261201-first.pdf");
+            Put("000123261105-second.pdf");
+            Start();
+            var top = lv.SelectedRows[0].Index;
+            Call("Lv_MouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+            Assert.Equal(top, lv.SelectedRows[0].Index);
+            Call("Lv_MouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+            Assert.Equal(top + 1, lv.SelectedRows[0].Index);
         }
 
         [Fact]

@@ -65,8 +65,25 @@ namespace archive.Tests
         private void Call(string handler, EventArgs e = null) =>
             typeof(Archive).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
 
-        private void Drop(DataObject data, Point at = default(Point)) =>
+        // Lv_DragDrop is async void: a fault in it goes to the current context, which here keeps it for the test.
+        private void Drop(DataObject data, Point at = default(Point))
+        {
+            var faults = new Faults();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(faults);
             Call("Lv_DragDrop", new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Null(faults.Fault);
+        }
+
+        private class Faults : System.Threading.SynchronizationContext
+        {
+            public Exception Fault;
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state)
+            {
+                try { d(state); }
+                catch (Exception e) { Fault = e; }
+            }
+        }
 
         // Runs answer on the first open form of that type once it shows; false until then.
         private Func<bool> Answer(string formType, Action<Form> answer)
@@ -136,6 +153,15 @@ namespace archive.Tests
             Assert.Equal(DateTime.Now.ToString("dd-MM-yyyy"), Row("misc").Cells[2].Value);
             Assert.Equal("ארכיון מסמכים ללקוח : 123-ישראל ישראלי", Field<ToolStripStatusLabel>("Mystat").Text);
             Assert.Equal(dir, Field<ToolStripStatusLabel>("MyDir").Text);
+
+            // A first run, before the parameters are written: the window opens empty and closes.
+            form.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(ParamsKey);
+            Archive.globals.DataPath = null;
+            Start();
+            Assert.True(form.Visible);
+            Assert.Equal(0, lv.RowCount);
+            form.Close();
         }
 
         private int Compare(string date1, string date2)
@@ -261,8 +287,11 @@ namespace archive.Tests
         public void Rename_RenamesFileAndFolder_AndAnEmptyNameKeepsTheOld()
         {
             Put("000123261201-old.pdf");
+            Put("000123261201-12.pdf");
             Directory.CreateDirectory(Path.Combine(dir, "000123box"));
             Start();
+            Edit("12", "חשבון");
+            Assert.True(File.Exists(Path.Combine(dir, "000123261201-חשבון.pdf")));
             Edit("old", "new");
             Assert.True(File.Exists(Path.Combine(dir, "000123261201-new.pdf")));
             Edit("box", "crate");
@@ -316,10 +345,15 @@ namespace archive.Tests
         {
             var source = Put("outside/pasted.txt", "pasted");
             Put("000123261201-תמונה זמנית.jpg");
+            Put("000123261201-תמונה זמנית (1).jpg");
             Start();
             // Mono's X11 clipboard carries no images: a pasted bitmap's name is checked through CheckKaful alone.
             var kaful = typeof(Archive).GetMethod("CheckKaful", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.Equal("תמונה זמנית (1)", kaful.Invoke(form, null));
+            Assert.Equal("תמונה זמנית (2)", kaful.Invoke(form, null));
+            lv.CurrentCell = Row("תמונה זמנית").Cells[3];
+            Answer("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+            Call("Deletefile_Click");
+            Assert.Equal("תמונה זמנית (2)", kaful.Invoke(form, null));
             Clipboard.SetDataObject(new DataObject(DataFormats.FileDrop, new[] { source }));
             Call("Lv_KeyDown", new KeyEventArgs(Keys.Control | Keys.V));
             var copy = Path.Combine(dir, "000123" + Today + "-pasted.txt");
@@ -341,6 +375,7 @@ namespace archive.Tests
             var files = new DataObject();
             files.SetFileDropList(new System.Collections.Specialized.StringCollection { source });
             Drop(files);
+            Drop(new DataObject(DataFormats.UnicodeText, "plain text"));
             Assert.Equal("dropped", File.ReadAllText(Path.Combine(dir, "000123" + Today + "-dropped.txt")));
 
             Point On(string name)

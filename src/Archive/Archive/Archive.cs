@@ -34,7 +34,7 @@ namespace archive
             var orkkey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
             try
             {
-                orkkey = orkkey.OpenSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\", true);
+                orkkey = orkkey.CreateSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\");
                 globals.DataPath = orkkey.GetValue("ArcPath").ToString();
                 globals.CliNo = Convert.ToInt32(orkkey.GetValue("CliNo").ToString());
                 globals.Clistamp = globals.CliNo.ToString("000000");
@@ -59,6 +59,8 @@ namespace archive
         private void Archive_Load(object sender, EventArgs e)
         {
             Lv.SortCompare += Lv_SortCompare;
+            if (globals.DataPath == null)
+                return;
             Directory.SetCurrentDirectory(globals.DataPath);
             ReadFiles(globals.DataPath);
             Mystat.Text = "ארכיון מסמכים ללקוח : " + globals.CliNo + "-" + CliName;
@@ -299,8 +301,8 @@ namespace archive
             }
             var orgfile = Lv.SelectedRows[0].Tag.ToString();
             var nonce = Path.GetFileNameWithoutExtension(orgfile);
-            nonce = nonce.Substring(13);
-            nName = orgfile.Replace(nonce, Lv.SelectedRows[0].Cells[3].Value.ToString());
+            nonce = nonce.Substring(0, 13);
+            nName = Path.Combine(Path.GetDirectoryName(orgfile), nonce + Lv.SelectedRows[0].Cells[3].Value + Path.GetExtension(orgfile));
             if (nName == orgfile)
                 return;
             try
@@ -703,8 +705,8 @@ namespace archive
             // אם לספרייה
             if (e.Data.GetDataPresent(DataFormats.UnicodeText))
             {
-                var names = (string[])e.Data.GetData(DataFormats.UnicodeText);
-                if (!File.Exists(names[0]))
+                var names = e.Data.GetData(DataFormats.UnicodeText) as string[];
+                if (names == null || !File.Exists(names[0]))
                     return;
                 var mcc = Lv.PointToClient(new Point(e.X, e.Y));
                 var hiLine = Lv.HitTest(mcc.X, mcc.Y).RowIndex;
@@ -794,6 +796,8 @@ namespace archive
                 if (Lv.Rows[i].Cells[3].Value.ToString().Contains(myText))
                     howMany++;
             }
+            while (howMany > 0 && Lv.Rows.Cast<DataGridViewRow>().Any(r => r.Cells[3].Value.ToString() == myText + " (" + howMany + ")"))
+                howMany++;
             if (howMany > 0)
                 myText += " (" + howMany + ")";
             return myText;

@@ -223,8 +223,8 @@ namespace archive
             };
             if (loadPicture.ShowDialog() != DialogResult.OK)
                 return;
-            var nonce = DateTime.Now.ToString("yyMMdd");
-            var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + Path.GetFileName(loadPicture.FileName);
+            var today = DateTime.Now.ToString("yyMMdd");
+            var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(loadPicture.FileName);
             globals.LastPath= Path.GetDirectoryName(loadPicture.FileName);
             try
             {
@@ -300,9 +300,9 @@ namespace archive
                 return;
             }
             var orgfile = Lv.SelectedRows[0].Tag.ToString();
-            var nonce = Path.GetFileNameWithoutExtension(orgfile);
-            nonce = nonce.Substring(0, 13);
-            nName = Path.Combine(Path.GetDirectoryName(orgfile), nonce + Lv.SelectedRows[0].Cells[3].Value + Path.GetExtension(orgfile));
+            var stamp = Path.GetFileNameWithoutExtension(orgfile);
+            stamp = stamp.Substring(0, 13);
+            nName = Path.Combine(Path.GetDirectoryName(orgfile), stamp + Lv.SelectedRows[0].Cells[3].Value + Path.GetExtension(orgfile));
             if (nName == orgfile)
                 return;
             try
@@ -629,8 +629,8 @@ namespace archive
                        var f = File.Create(filename);
                         filestream.WriteTo(f);
                         f.Close();
-                        var nonce = DateTime.Now.ToString("yyMMdd");
-                        var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + Path.GetFileName(filename);
+                        var today = DateTime.Now.ToString("yyMMdd");
+                        var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(filename);
                         if (File.Exists(Path.Combine(MyDir.Text, kuvz)))
                             File.Delete(Path.Combine(MyDir.Text, kuvz));
                         else
@@ -655,8 +655,8 @@ namespace archive
                     var fi = new FileInfo(theFile);
                     if ( fi.Exists)
                     {
-                        var nonce = DateTime.Now.ToString("yyMMdd");
-                        var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + Path.GetFileName(fileName);
+                        var today = DateTime.Now.ToString("yyMMdd");
+                        var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(fileName);
                         if (File.Exists(Path.Combine(MyDir.Text, kuvz)))
                             File.Delete(Path.Combine(MyDir.Text, kuvz));
                         else
@@ -680,8 +680,8 @@ namespace archive
                 var filess = await FileDrop.GetFileDrop(e.Data as DataObject);
                 foreach (var fName in filess)
                 {
-                    var nonce = System.DateTime.Now.ToString("yyMMdd");
-                    var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + Path.GetFileName(fName);
+                    var today = System.DateTime.Now.ToString("yyMMdd");
+                    var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(fName);
                     try
                     {
                         if (File.Exists(Path.Combine(MyDir.Text, kuvz)))
@@ -753,8 +753,8 @@ namespace archive
                         {
                             var pic = (Image)data.GetData(DataFormats.Bitmap, true);
 
-                            var nonce = DateTime.Now.ToString("yyMMdd");
-                            var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + CheckKaful() + ".jpg";
+                            var today = DateTime.Now.ToString("yyMMdd");
+                            var kuvz = globals.CliNo.ToString("000000") + today + "-" + CheckKaful() + ".jpg";
 
                             pic.Save(Path.Combine(MyDir.Text, kuvz), System.Drawing.Imaging.ImageFormat.Jpeg);
                             addline(Path.Combine(MyDir.Text, kuvz));
@@ -768,8 +768,8 @@ namespace archive
                             return;
                         foreach (var fName in files)
                         {
-                            var nonce = DateTime.Now.ToString("yyMMdd");
-                            var kuvz = globals.CliNo.ToString("000000") + nonce + "-" + Path.GetFileName(fName);
+                            var today = DateTime.Now.ToString("yyMMdd");
+                            var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(fName);
                             try
                             {
                                 File.Copy(fName, Path.Combine(MyDir.Text, kuvz));

@@ -31,28 +31,28 @@ namespace archive
         {
             Flist = new List<FileData>();
             InitializeComponent();
-            var orkkey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+            var regkey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
             try
             {
-                orkkey = orkkey.CreateSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\");
-                globals.DataPath = orkkey.GetValue("ArcPath").ToString();
-                globals.CliNo = Convert.ToInt32(orkkey.GetValue("CliNo").ToString());
+                regkey = regkey.CreateSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\");
+                globals.DataPath = regkey.GetValue("ArcPath").ToString();
+                globals.CliNo = Convert.ToInt32(regkey.GetValue("CliNo").ToString());
                 globals.Clistamp = globals.CliNo.ToString("000000");
-                CliName = orkkey.GetValue("CliName").ToString();
-                CliMail = orkkey.GetValue("Mail").ToString();
-                CliPhone1 = orkkey.GetValue("Phone1").ToString();
-                CliPhone2 = orkkey.GetValue("Phone2").ToString();
-                CliFax = orkkey.GetValue("Fax").ToString();
+                CliName = regkey.GetValue("CliName").ToString();
+                CliMail = regkey.GetValue("Mail").ToString();
+                CliPhone1 = regkey.GetValue("Phone1").ToString();
+                CliPhone2 = regkey.GetValue("Phone2").ToString();
+                CliFax = regkey.GetValue("Fax").ToString();
                 RectangleConverter convtor = new RectangleConverter();
-                globals.mslice = (Rectangle)convtor.ConvertFromString(orkkey.GetValue("Slice").ToString());
-                globals.Smallwin = (Rectangle)convtor.ConvertFromString(orkkey.GetValue("SmallWin").ToString());
-                globals.LastPath = orkkey.GetValue("LastPath").ToString();
+                globals.mslice = (Rectangle)convtor.ConvertFromString(regkey.GetValue("Slice").ToString());
+                globals.Smallwin = (Rectangle)convtor.ConvertFromString(regkey.GetValue("SmallWin").ToString());
+                globals.LastPath = regkey.GetValue("LastPath").ToString();
             }
             catch
             {
                 // ignored
             }
-            orkkey.Close();
+            regkey.Close();
             Lv.MouseWheel += Lv_MouseWheel;
         }
 
@@ -392,12 +392,12 @@ namespace archive
 
         private void Archive_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var orkkey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
-            orkkey = orkkey.OpenSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\", true);
+            var regkey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+            regkey = regkey.OpenSubKey(@"Software\Norvarix\Kalut-Kfula\ArchiveParams\", true);
             RectangleConverter convtor = new RectangleConverter();
-            orkkey.SetValue("Slice", convtor.ConvertToString(globals.mslice));
-            orkkey.SetValue("SmallWin", convtor.ConvertToString(globals.Smallwin));
-            orkkey.SetValue("LastPath", globals.LastPath);
+            regkey.SetValue("Slice", convtor.ConvertToString(globals.mslice));
+            regkey.SetValue("SmallWin", convtor.ConvertToString(globals.Smallwin));
+            regkey.SetValue("LastPath", globals.LastPath);
         }
 
         private void Tb_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

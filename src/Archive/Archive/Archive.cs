@@ -286,12 +286,12 @@ namespace archive
             ChangeInputLanguage("EN"); // לתוכנה אנגלית 
             if (Lv.SelectedRows[0].Cells[5].Value.ToString() == "ספריה")
             {
-                var stam = Path.Combine(MyDir.Text, globals.Clistamp + OldCell);
-                var odir = Path.Combine(MyDir.Text, globals.Clistamp + Lv.SelectedRows[0].Cells[3].Value);
+                var oldPath = Path.Combine(MyDir.Text, globals.Clistamp + OldCell);
+                var newPath = Path.Combine(MyDir.Text, globals.Clistamp + Lv.SelectedRows[0].Cells[3].Value);
                 try
                 {
-                    Directory.Move(stam, odir);
-                    Lv.SelectedRows[0].Tag = odir.Replace(globals.DataPath, " ").Trim();
+                    Directory.Move(oldPath, newPath);
+                    Lv.SelectedRows[0].Tag = newPath.Replace(globals.DataPath, " ").Trim();
                 }
                 catch
                 {

@@ -245,11 +245,11 @@ namespace archive
             }
         }
 
-        public static void ChangeInputLanguage(string Ng)
+        public static void ChangeInputLanguage(string language)
         {
             foreach (InputLanguage lang in InputLanguage.InstalledInputLanguages)
             {
-                if (!lang.Culture.Name.ToUpper().StartsWith(Ng)) continue;
+                if (!lang.Culture.Name.ToUpper().StartsWith(language)) continue;
                 InputLanguage.CurrentInputLanguage = lang;
                 break;
             }
@@ -677,8 +677,8 @@ namespace archive
             else
             {
                 #region file or dir from internal drop
-                var filess = await FileDrop.GetFileDrop(e.Data as DataObject);
-                foreach (var fName in filess)
+                var files = await FileDrop.GetFileDrop(e.Data as DataObject);
+                foreach (var fName in files)
                 {
                     var today = System.DateTime.Now.ToString("yyMMdd");
                     var kuvz = globals.CliNo.ToString("000000") + today + "-" + Path.GetFileName(fName);
@@ -708,8 +708,8 @@ namespace archive
                 var names = e.Data.GetData(DataFormats.UnicodeText) as string[];
                 if (names == null || !File.Exists(names[0]))
                     return;
-                var mcc = Lv.PointToClient(new Point(e.X, e.Y));
-                var hiLine = Lv.HitTest(mcc.X, mcc.Y).RowIndex;
+                var dropPoint = Lv.PointToClient(new Point(e.X, e.Y));
+                var hiLine = Lv.HitTest(dropPoint.X, dropPoint.Y).RowIndex;
                 if (hiLine < 0 || hiLine > Lv.Rows.Count - 1)
                     return;
                 if (Lv.Rows[hiLine].Cells[5].Value.ToString() != "ספריה")
